@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+public class SignalTests : SceneTest
+{
+    static readonly string[] Roads = { "ZNeg", "ZPlus", "XPlus", "XNeg" };
+
+    [Fact]
+    public void SignalsGiveEachRoadInTurnOneSecondOfYellowThenGreen()
+    {
+        // A new start of the game: no player has entered an intersection yet.
+        foreach (var time in new[] { "ZNegGreenTime", "ZPlusGreenTime", "XPlusGreenTime", "XNegGreenTime" })
+            typeof(CSignalController).GetField(time, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 10);
+        var signals = Scene.Intersection(out var lamps);
+
+        Assert.Equal(new[] { "Red", "Red", "Red", "Red" },
+            new[] { signals.ZNegSignalState, signals.ZPlusSignalState, signals.XPlusSignalState, signals.XNegSignalState });
+        Assert.Equal(Cycle(10, 10, 10, 10), Changes(signals, lamps));
+    }
+
+    // What one cycle shows, from its start, given each road's yellow and green time together.
+    static List<string> Cycle(params int[] phases)
+    {
+        var expected = new List<string>();
+        int time = 0;
+        for (int road = 0; road < 4; time += phases[road++])
+        {
+            expected.Add(time + " " + Lit(road, "Yellow -Y-"));
+            expected.Add(time + 1 + " " + Lit(road, "Green --G"));
+        }
+        expected.Add(time + " " + Lit(0, "Yellow -Y-"));
+        return expected;
+    }
+
+    static string Lit(int road, string state) =>
+        string.Join("  ", Roads.Select((name, i) => name + " " + (i == road ? state : "Red R--")));
+
+    static List<string> Changes(CSignalController signals, UnityEngine.Material[] lamps)
+    {
+        var changes = Scene.RunCycle(signals, lamps);
+        return changes.Select(c => $"{c.time - changes[0].time:0} {c.signals}").ToList();
+    }
+}
