@@ -220,7 +220,7 @@ public class CSignalController : MonoBehaviour
             L.GetComponent<LookFor>().LookForRule = "LeftIndicator";
             R.GetComponent<LookFor>().LookForRule = "RightIndicator";
 
-            F.GetComponent<LookFor>().SignalStateOf = "RawData";
+            B.GetComponent<LookFor>().SignalStateOf = "RawData";
             F.GetComponent<LookFor>().SignalStateOf = "ZNeg";
             L.GetComponent<LookFor>().SignalStateOf = "ZNeg";
             R.GetComponent<LookFor>().SignalStateOf = "ZNeg";

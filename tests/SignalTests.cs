@@ -20,6 +20,16 @@ public class SignalTests : SceneTest
         Assert.Equal(Cycle(10, 10, 10, 10), Changes(signals, lamps));
     }
 
+    [Fact]
+    public void EnteringFromZNegAfterZPlusMarksBAsTheRoadCameFrom()
+    {
+        var signals = Scene.Intersection(out _);
+        signals.PlayerEnteredFrom("ZPlus");
+        signals.PlayerEnteredFrom("ZNeg");
+
+        Assert.Equal("RawData", signals.B.GetComponent<LookFor>().SignalStateOf);
+    }
+
     // What one cycle shows, from its start, given each road's yellow and green time together.
     static List<string> Cycle(params int[] phases)
     {
