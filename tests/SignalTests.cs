@@ -20,14 +20,21 @@ public class SignalTests : SceneTest
         Assert.Equal(Cycle(10, 10, 10, 10), Changes(signals, lamps));
     }
 
-    [Fact]
-    public void EnteringFromZNegAfterZPlusMarksBAsTheRoadCameFrom()
+    // Entering from ZPlus first shows that each road's branch sets all that the one before set.
+    [Theory]
+    [InlineData("ZNeg", "B off, RawData, RawData|F on, Forward, ZNeg|R on, RightIndicator, ZNeg|L on, LeftIndicator, ZNeg")]
+    [InlineData("ZPlus", "B on, Forward, ZPlus|F off, RawData, RawData|R on, LeftIndicator, ZPlus|L on, RightIndicator, ZPlus")]
+    [InlineData("XPlus", "B on, LeftIndicator, XPlus|F on, RightIndicator, XPlus|R off, RawData, RawData|L on, Forward, XPlus")]
+    [InlineData("XNeg", "B on, RightIndicator, XNeg|F on, LeftIndicator, XNeg|R on, Forward, XNeg|L off, RawData, RawData")]
+    public void EnteringSetsEachCollidersRoleAndGivesTheEntryRoadTheLongGreen(string road, string colliders)
     {
-        var signals = Scene.Intersection(out _);
+        var signals = Scene.Intersection(out var lamps);
         signals.PlayerEnteredFrom("ZPlus");
-        signals.PlayerEnteredFrom("ZNeg");
+        signals.PlayerEnteredFrom(road);
+        signals.PlayerEnteredFrom("Nowhere");
 
-        Assert.Equal("RawData", signals.B.GetComponent<LookFor>().SignalStateOf);
+        Assert.Equal(colliders.Replace('|', '\n'), Scene.Colliders(signals));
+        Assert.Equal(Cycle(Roads.Select(r => r == road ? 13 : 3).ToArray()), Changes(signals, lamps));
     }
 
     // What one cycle shows, from its start, given each road's yellow and green time together.
