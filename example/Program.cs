@@ -33,10 +33,7 @@ public static class Program
         Console.WriteLine("Two seconds later the reward panel " + (reward.CoinsRewardedPanel.activeSelf ? "shows" : "is hidden"));
 
         Console.WriteLine("\n== Camera (" + GameManager.IsTutorialOrCity + ") ==");
-        var camera = Scene.Camera();
-        camera.FollowingTruck(1);
-        camera.FollowCar.position = new Vector3(-1, -3, 3);
-        FrameLoop.Run(FrameLoop.FrameSeconds);
+        var camera = Scene.Camera(new Vector3(-1, -3, 3));
         Console.WriteLine(UnityEngine.Object.FindObjectOfType(typeof(FollowPlayer)) == null ? "The camera was removed"
             : "Camera at " + camera.transform.position + ", facing " + camera.transform.forward);
 

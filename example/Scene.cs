@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scene
 {
-    static readonly string[] Roads = { "ZNeg", "ZPlus", "XPlus", "XNeg" };
+    public static readonly string[] Roads = { "ZNeg", "ZPlus", "XPlus", "XNeg" };
 
     // The lamps come in ControlSignalColor's order: per road, red, yellow and green.
     public static CSignalController Intersection(out Material[] lamps)
@@ -78,12 +78,15 @@ public static class Scene
         return reward;
     }
 
-    // The car is at the origin; the camera follows it and looks at FinalStop.
-    public static FollowPlayer Camera()
+    // The camera starts following the car, looking at FinalStop; the car moves and a frame runs.
+    public static FollowPlayer Camera(Vector3 car)
     {
         new GameObject("FinalStop") { tag = "FinalStop" }.transform.position = new Vector3(0, 0, -20);
         var camera = Holding<FollowPlayer>("Camera");
         camera.FollowCar = new GameObject("Car").transform;
+        camera.FollowingTruck(1);
+        camera.FollowCar.position = car;
+        FrameLoop.Run(FrameLoop.FrameSeconds);
         return camera;
     }
 

@@ -37,10 +37,6 @@ public class CameraAndPathTests : SceneTest
     static FollowPlayer FollowAfterAFrame(string level, Vector3 car)
     {
         GameManager.IsTutorialOrCity = level;
-        var camera = Scene.Camera();
-        camera.FollowingTruck(1);
-        camera.FollowCar.position = car;
-        FrameLoop.Run(FrameLoop.FrameSeconds);
-        return camera;
+        return Scene.Camera(car);
     }
 }

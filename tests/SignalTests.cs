@@ -5,8 +5,6 @@ using Xunit;
 
 public class SignalTests : SceneTest
 {
-    static readonly string[] Roads = { "ZNeg", "ZPlus", "XPlus", "XNeg" };
-
     [Fact]
     public void SignalsGiveEachRoadInTurnOneSecondOfYellowThenGreen()
     {
@@ -34,7 +32,7 @@ public class SignalTests : SceneTest
         signals.PlayerEnteredFrom("Nowhere");
 
         Assert.Equal(colliders.Replace('|', '\n'), Scene.Colliders(signals));
-        Assert.Equal(Cycle(Roads.Select(r => r == road ? 13 : 3).ToArray()), Changes(signals, lamps));
+        Assert.Equal(Cycle(Scene.Roads.Select(r => r == road ? 13 : 3).ToArray()), Changes(signals, lamps));
     }
 
     // What one cycle shows, from its start, given each road's yellow and green time together.
@@ -52,7 +50,7 @@ public class SignalTests : SceneTest
     }
 
     static string Lit(int road, string state) =>
-        string.Join("  ", Roads.Select((name, i) => name + " " + (i == road ? state : "Red R--")));
+        string.Join("  ", Scene.Roads.Select((name, i) => name + " " + (i == road ? state : "Red R--")));
 
     static List<string> Changes(CSignalController signals, UnityEngine.Material[] lamps)
     {
