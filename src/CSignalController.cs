@@ -39,10 +39,10 @@ public class CSignalController : MonoBehaviour
     public string XPlusSignalState = "Red";
 
     // ------------------ Signal's Time Value (How much Time for Any Green Light) ------------------
-    private static int ZNegGreenTime = 10;
-    private static int ZPlusGreenTime = 10;
-    private static int XPlusGreenTime = 10;
-    private static int XNegGreenTime = 10;
+    private int ZNegGreenTime = 10;
+    private int ZPlusGreenTime = 10;
+    private int XPlusGreenTime = 10;
+    private int XNegGreenTime = 10;
 
     // ------------------ Smaller than Road's Colliders (Used for Detecting Player) ------------------
     public GameObject B;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Xunit;
 
 public class SignalTests : SceneTest
@@ -8,9 +7,6 @@ public class SignalTests : SceneTest
     [Fact]
     public void SignalsGiveEachRoadInTurnOneSecondOfYellowThenGreen()
     {
-        // A new start of the game: no player has entered an intersection yet.
-        foreach (var time in new[] { "ZNegGreenTime", "ZPlusGreenTime", "XPlusGreenTime", "XNegGreenTime" })
-            typeof(CSignalController).GetField(time, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 10);
         var signals = Scene.Intersection(out var lamps);
 
         Assert.Equal(new[] { "Red", "Red", "Red", "Red" },
