@@ -117,7 +117,8 @@ public class DailyRewardHandler : MonoBehaviour
                 TimeSpan timeSpan = DateTime.Now.Subtract(oldDate);
                 // For example, 5 h 20 m 10 s elapsed shows "18 : 39 : 50". The numbers are not
                 // zero-padded.
-                TimeText.text = ((23 - timeSpan.Hours).ToString() + " : " + (59 - timeSpan.Minutes).ToString() + " : " + (60 - timeSpan.Seconds).ToString());
+                TimeSpan timeLeft = TimeSpan.FromDays(1).Subtract(timeSpan);
+                TimeText.text = (timeLeft.Hours.ToString() + " : " + timeLeft.Minutes.ToString() + " : " + timeLeft.Seconds.ToString());
 
                 if (timeSpan.Days >= 1)
                 {
