@@ -38,10 +38,9 @@ public class DailyRewardHandler : MonoBehaviour
             PlayerPrefs.SetInt("Day", 1);
         }
 
-        string datetime = PlayerPrefs.GetString("PlayDate");
         // Convert.ToDateTime parses with the current culture. This is how both this fixed-format
         // string and the culture-format string saved on a claim are read back.
-        oldDate = Convert.ToDateTime(datetime);
+        oldDate = Convert.ToDateTime(PlayerPrefs.GetString("PlayDate"));
 
         // Any Day value above 7 (or below 1) falls through to the 10,000 text.
         if (PlayerPrefs.GetInt("Day") == 1)
@@ -118,7 +117,7 @@ public class DailyRewardHandler : MonoBehaviour
                 // For example, 5 h 20 m 10 s elapsed shows "18 : 39 : 50". The numbers are not
                 // zero-padded.
                 TimeSpan timeLeft = TimeSpan.FromDays(1).Subtract(timeSpan);
-                TimeText.text = (timeLeft.Hours.ToString() + " : " + timeLeft.Minutes.ToString() + " : " + timeLeft.Seconds.ToString());
+                TimeText.text = timeLeft.Hours.ToString() + " : " + timeLeft.Minutes.ToString() + " : " + timeLeft.Seconds.ToString();
 
                 if (timeSpan.Days >= 1)
                 {
@@ -140,8 +139,7 @@ public class DailyRewardHandler : MonoBehaviour
         // StartCounting is true only while the reward is claimable.
         if(StartCounting)
         {
-            string NewDate = Convert.ToString(DateTime.Now);
-            PlayerPrefs.SetString("PlayDate", NewDate);
+            PlayerPrefs.SetString("PlayDate", Convert.ToString(DateTime.Now));
 
             // Day N adds N × 1,000 coins for N from 1 to 7, and 10,000 after that. The texts then
             // show the amount for the next day: a claim on day 3 adds 3,000 and shows 4,000.
@@ -201,11 +199,10 @@ public class DailyRewardHandler : MonoBehaviour
             MainUIManager mUIManager = (MainUIManager)FindObjectOfType(typeof(MainUIManager));
 
             CoinsRewardedText.text = "Coins Rewarded";
-            mUIManager.TotalCoinsText.text = (PlayerPrefs.GetInt("TotalCoins")).ToString();
+            mUIManager.TotalCoinsText.text = PlayerPrefs.GetInt("TotalCoins").ToString();
 
             // The just-saved string is read back so the countdown measures from this claim.
-            string datetime = PlayerPrefs.GetString("PlayDate");
-            oldDate = Convert.ToDateTime(datetime);
+            oldDate = Convert.ToDateTime(PlayerPrefs.GetString("PlayDate"));
             // Stopping by the same name before restarting keeps a single Counting loop running.
             StopCoroutine("Counting");
             StartCounting = false;
