@@ -36,7 +36,7 @@ public class SignalTests : SceneTest
     {
         var expected = new List<string>();
         int time = 0;
-        for (int road = 0; road < 4; time += phases[road++])
+        for (int road = 0; road < Scene.Roads.Length; time += phases[road++])
         {
             expected.Add(time + " " + Lit(road, "Yellow -Y-"));
             expected.Add(time + 1 + " " + Lit(road, "Green --G"));
