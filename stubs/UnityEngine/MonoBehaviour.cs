@@ -25,8 +25,6 @@ namespace UnityEngine
 
         internal object Call(string methodName) =>
             GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
-
-        internal bool Alive => !destroyed && !gameObject.destroyed;
     }
 
     /// <summary>
@@ -36,7 +34,7 @@ namespace UnityEngine
     public static class FrameLoop
     {
         public const float FrameSeconds = 0.02f;
-        const long FrameMs = 20;
+        static readonly long FrameMs = Ms(FrameSeconds);
 
         internal class Routine
         {

@@ -14,14 +14,15 @@ namespace UnityEngine
         public static void Destroy(Object obj) => obj.destroyed = true;
 
         public static Object FindObjectOfType(Type type) =>
-            GameObject.all.Where(g => !g.destroyed).SelectMany(g => g.components)
-                .FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
+            GameObject.all.SelectMany(g => g.components).FirstOrDefault(c => c.Alive && type.IsInstanceOfType(c));
     }
 
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
+
+        internal bool Alive => !destroyed && !gameObject.destroyed;
     }
 
     public class GameObject : Object
